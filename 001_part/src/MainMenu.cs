@@ -67,6 +67,7 @@ public class MainMenu : MonoBehaviour
     // rate us method
     public void RateUs()
     {
+        Application.OpenURL("https://play.google.com/store/apps/details?id=com.velnonix.citysniperheliwar");
     }
     // share button click method
     public void share()

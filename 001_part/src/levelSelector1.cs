@@ -17,6 +17,6 @@ public class levelSelector1 : MonoBehaviour
     }
     public void Select(string levelName)
     {
-
+        SceneManager.LoadScene(levelName);
     }
 }

@@ -130,7 +130,7 @@ public class GameManager : MonoBehaviour
     public int health = 500;
     public Headbobber script;
     public DoUnlock unlock;
-    public UnLockLevels Locks;
+    public LockLevels Locks;
     public Rigidbody GOPos;
 
     public void Start()
@@ -211,6 +211,10 @@ public class GameManager : MonoBehaviour
     public void PlaySixthVoiceSound()
     {
         GetComponent<AudioSource>().PlayOneShot(ctEnemysSound, 1f);
+    }
+    public void PlaySeventhVoiceSound()
+    {
+        GetComponent<AudioSource>().PlayOneShot(theresTooManyOfThemSound, 1f);
     }
 
     public IEnumerator Load()
