@@ -85,11 +85,12 @@ public static class Player
     static void Click(string method, string arg)
     {
         int dot = method.LastIndexOf('.');
+        string type = dot < 0 ? null : method.Substring(0, dot), name = method.Substring(dot + 1);
         foreach (GameObject go in PlayerLoop.objects.ToArray())
             foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour>())
             {
-                MethodInfo m = b.GetType().GetMethod(method.Substring(dot + 1));
-                if (m != null && go.activeInHierarchy && (dot < 0 || b.GetType().Name == method.Substring(0, dot)))
+                MethodInfo m = b.GetType().GetMethod(name);
+                if (m != null && go.activeInHierarchy && (type == null || b.GetType().Name == type))
                 {
                     m.Invoke(b, BindingFlags.DoNotWrapExceptions, null, arg == null ? null : new object[] { arg }, null);
                     return;

@@ -28,7 +28,6 @@ namespace UnityEngine
             clone.transform.rotation = rotation;
             return clone;
         }
-
     }
 
     public sealed class GameObject : Object
