@@ -14,11 +14,11 @@ public static class Scenes
                 MainMenuScene();
                 break;
             case "LevelSelection":
-                // Level1.1 is always open; these are the buttons of Level1.2 to Level1.5.
+                // The buttons of Level1.1 to Level1.5.
                 levelSelector1 selector = Obj("LevelSelector").AddComponent<levelSelector1>();
-                selector.levelButtons = new Button[4];
-                for (int i = 0; i < 4; i++)
-                    selector.levelButtons[i] = Obj("Level1." + (i + 2) + " button").AddComponent<Button>();
+                selector.levelButtons = new Button[5];
+                for (int i = 0; i < 5; i++)
+                    selector.levelButtons[i] = Obj("Level1." + (i + 1) + " button").AddComponent<Button>();
                 Obj("LoadLevel").AddComponent<loadLevel>();
                 break;
             case "Level1.1":

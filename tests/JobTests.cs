@@ -145,6 +145,8 @@ public class JobTests : PlayerTest
         Assert.True(enemy.IsPlaying("StandingGetHit") && enemy.IsPlaying("daying"));
         Assert.Contains("Score : 10", GUI.labels);
         Assert.Equal("FireSound", Find("One shot audio").GetComponent<AudioSource>().clip.name);
+        Do("wait 0.02");
+        Assert.True(Find("MuzzleFlash").GetComponent<Renderer>().enabled);
         Do("wait 1.02");
         Assert.Null(Find("Rocket enemy"));
     }
@@ -159,7 +161,7 @@ public class JobTests : PlayerTest
         Do("wait 1.02");
         Assert.Null(Find("ImpactEffect(Clone)"));
         Aim(-10f);
-        Do(fire);
+        Do(fire, fire);
         Assert.Equal(1, Shots("metalSound"));
     }
 
@@ -203,15 +205,19 @@ public class JobTests : PlayerTest
         Assert.Null(Find("PausePanel"));
     }
 
-    [Fact]
-    public void KillingAllThreeWinsTheLevel()
+    [Theory]
+    [InlineData(0, 2)]
+    [InlineData(4, 4)]
+    public void KillingAllThreeWinsTheLevel(int reached, int kept)
     {
+        PlayerPrefs.SetInt("levelReached", reached);
         Win();
+        Do("wait 0.1");
         Assert.True(Active("CongratulationsPanel"));
         Assert.Equal("3 30", Text("Congratulations kills") + " " + Text("Congratulations cash"));
-        Assert.Equal(2, PlayerPrefs.GetInt("levelReached"));
+        Assert.Equal(kept, PlayerPrefs.GetInt("levelReached"));
         Assert.Equal(0f, Time.timeScale);
-        Assert.True(ShowAds.interstitials > 0);
+        Assert.Equal(1, ShowAds.interstitials);
     }
 
     [Fact]
@@ -239,7 +245,7 @@ public class JobTests : PlayerTest
         Assert.True(Active("GameOverPanel"));
         Assert.Equal("0 0", Text("GameOver kills") + " " + Text("GameOver cash"));
         Assert.Equal(0f, Time.timeScale);
-        Assert.True(ShowAds.interstitials > 0);
+        Assert.Equal(1, ShowAds.interstitials);
     }
 
     [Fact]

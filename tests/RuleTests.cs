@@ -7,19 +7,20 @@ using Xunit;
 public class RuleTests : PlayerTest
 {
     [Fact]
-    public void ProgressOnlyRisesAndOnlyNextLevel5ReturnsWithoutIt()
+    public void ProgressOnlyRisesAndEachNextLevelReturnsWithoutIt()
     {
         PlayerPrefs.SetInt("levelReached", 4);
         new GameObject("done").AddComponent<NextLevel2>().NextLevel();
+        Do("wait 0.02");
         new GameObject("done").AddComponent<NextLevel4>().NextLevel();
         Do("wait 0.02");
-        Assert.Equal("MainMenu", Scene);
+        Assert.Equal(4, PlayerPrefs.GetInt("levelReached"));
         new GameObject("done").AddComponent<NextLevel5>().NextLevel();
         Do("wait 0.02");
         new GameObject("done").AddComponent<NextLevel5>().NextLevel();
         Do("wait 0.02");
         Assert.Equal(5, PlayerPrefs.GetInt("levelReached"));
-        Assert.Equal(2, Regex.Matches(output.ToString(), "scene loaded: LevelSelection").Count);
+        Assert.Equal(4, Regex.Matches(output.ToString(), "scene loaded: LevelSelection").Count);
         PlayerPrefs.SetInt("levelReached", 0);
         new GameObject("done").AddComponent<NextLevel2>().NextLevel();
         Assert.Equal(2, PlayerPrefs.GetInt("levelReached"));
@@ -32,12 +33,12 @@ public class RuleTests : PlayerTest
     {
         Do("click MainMenu.Play");
         levelSelector1 selector = Find("LevelSelector").GetComponent<levelSelector1>();
-        Assert.DoesNotContain(selector.levelButtons, b => b.interactable);
+        Assert.Equal(new[] { true, false, false, false, false }, selector.levelButtons.Select(b => b.interactable));
         PlayerPrefs.SetInt("levelReached", 3);
         PlayerLoop.Load("LevelSelection");
         Do("wait 0.02");
         selector = Find("LevelSelector").GetComponent<levelSelector1>();
-        Assert.Equal(new[] { true, true, false, false }, selector.levelButtons.Select(b => b.interactable));
+        Assert.Equal(new[] { true, true, true, false, false }, selector.levelButtons.Select(b => b.interactable));
     }
 
     [Fact]

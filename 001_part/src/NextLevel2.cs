@@ -10,12 +10,12 @@ public class NextLevel2 : MonoBehaviour
     public void NextLevel()
     {
         int levelReached = PlayerPrefs.GetInt("levelReached");
-        // Saved progress only ever rises; if this level is already reached, nothing is saved and
-        // no scene loads.
+        // Saved progress only ever rises; if this level is already reached, nothing is saved, but
+        // the selection screen loads all the same.
         if (levelReached < levelToUnlock)
         {
             PlayerPrefs.SetInt("levelReached", levelToUnlock);
-           SceneManager.LoadScene("LevelSelection");
         }
+        SceneManager.LoadScene("LevelSelection");
     }
 }

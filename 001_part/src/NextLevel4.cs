@@ -10,13 +10,13 @@ public class NextLevel4 : MonoBehaviour
     public void NextLevel()
     {
         int levelReached = PlayerPrefs.GetInt("levelReached");
-        // Progress only rises; replaying an unlocked level leaves this call without a scene
-        // change.
+        // Progress only rises; replaying an unlocked level saves nothing but still returns to
+        // the selection screen.
         if (levelReached < levelToUnlock)
         {  
             PlayerPrefs.SetInt("levelReached", levelToUnlock);
-            SceneManager.LoadScene("LevelSelection");
         }
+        SceneManager.LoadScene("LevelSelection");
     }
 
     // method trigger on button click !when gameover

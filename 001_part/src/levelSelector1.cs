@@ -10,8 +10,8 @@ public class levelSelector1 : MonoBehaviour
         int levelReached = PlayerPrefs.GetInt("levelReached", 1);
         for (int i = 0; i < levelButtons.Length; i++)
         {
-            // Example: levelReached 3 leaves buttons 0 and 1 usable and locks the rest.
-            if (i + 1 >= levelReached)
+            // Example: levelReached 3 leaves buttons 0 to 2 usable and locks the rest.
+            if (i + 1 > levelReached)
                 levelButtons[i].interactable = false;
         }
     }

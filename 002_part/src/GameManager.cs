@@ -61,6 +61,7 @@ public class GameManager : MonoBehaviour
     bool isHealthForthSoundPlay;
     bool isFireButtonTexture;
     bool isDeathAds;
+    bool isWinAds;
     public float timeLeft;
     public AudioSource helicopterSound;
     public AudioClip ReloadSound, FireSound, playerBurstSound, metalSound, concreteSound, shellSound, heliHitSound;
@@ -263,9 +264,10 @@ public class GameManager : MonoBehaviour
     public void LateUpdate()
     {
 
-        // The flash shows only in the frame in which BulletFire recorded a shot. The -10 start
-        // value never matches a frame count, so it stays off until the first shot.
-        if (m_LastFrameShot == Time.frameCount)
+        // BulletFire runs from OnGUI, after LateUpdate, so the flash shows in the frame after the
+        // one in which it recorded a shot. The -10 start value never matches a frame count, so it
+        // stays off until the first shot.
+        if (m_LastFrameShot == Time.frameCount - 1)
             muzzleFlash.enabled = true;
         else
             muzzleFlash.enabled = false;
@@ -357,9 +359,15 @@ public class GameManager : MonoBehaviour
             // Cash is 10 per kill, which equals score.
             cashEarned.text = (enimiesKilled * 10).ToString();
             gameOverPanel.SetActive(false);
-            // Completing this level unlocks level 2.
-            PlayerPrefs.SetInt("levelReached", 2);
-            ShowAds.ShowInterstitial();
+            // Completing this level unlocks level 2; progress already past it is kept.
+            if (PlayerPrefs.GetInt("levelReached") < 2)
+                PlayerPrefs.SetInt("levelReached", 2);
+            // This block runs on every GUI pass; the flag limits the interstitial to one per level.
+            if (!isWinAds)
+            {
+                isWinAds = true;
+                ShowAds.ShowInterstitial();
+            }
         }
         GUI.Label(new Rect(SH * 0.01f, SH * 0.17f, SH * 0.2f, SH * 0.2f), "Score : " + score, guiSkin.customStyles[2]);
         float pos;
@@ -410,7 +418,6 @@ public class GameManager : MonoBehaviour
             // Zeroing the timer also makes Update take its time-up branch.
             timeLeft = 0;
             OnDeath();
-            ShowAds.ShowInterstitial();
         }
     }
 
@@ -445,10 +452,13 @@ public class GameManager : MonoBehaviour
             // one shot at a time.
             for (int i = 0; i < Input.touchCount; i++)
                 if (rectFire.Contains(Input.GetTouch(i).position) && Input.touchCount > 0)
+                {
+                    isFireButtonTexture = true;
                     BulletFire();
-            if (!isFireButtonTexture)
+                }
+            if (isFireButtonTexture)
             {
-                isFireButtonTexture = true;
+                isFireButtonTexture = false;
                 GUI.DrawTexture(new Rect(SW - SH * 0.237f - 5, SH * 0.70f - 5, SH * 0.236f, SH * .236f), texFire1);
             }
             else
@@ -483,13 +493,13 @@ public class GameManager : MonoBehaviour
                         GunMachine.GetComponent<Animation>().Play("Fire");
                         if (playerGunBurst > 0)
                             playerGunBurst--;
+                        this.OnColliderHit();
                     }
 
                 }
                 // The reload starts on the same call that fired the last round of the 30.
                 if (!(Time.time <= timeReload) && playerGunBurst <= 0 && countReload > 0)
                     ReloadWeapon();
-                this.OnColliderHit();
             }
 
 
