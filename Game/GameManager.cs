@@ -44,7 +44,7 @@ public class GameManager : MonoBehaviour
     const int INITIAL_HEALTH = 1000;
     int hrs, mints, sec;
     [System.NonSerialized]
-    public static int MAX_HEALTH = 1000;
+    public static int MAX_HEALTH = INITIAL_HEALTH;
     public RaycastHit hit;
     [System.NonSerialized]
     public static bool isSnipper = false;
@@ -154,7 +154,7 @@ public class GameManager : MonoBehaviour
         // The static health values are reset on every level load, because statics outlive the
         // scene.
         currentHealth = 102;
-        MAX_HEALTH = 1000;
+        MAX_HEALTH = INITIAL_HEALTH;
 
         btnHealthWidth = (int)(SH * 0.332f);
         btnHealthHeight = (int)(SH * 0.043f);
@@ -382,7 +382,7 @@ public class GameManager : MonoBehaviour
             // When another script changes MAX_HEALTH, health is overwritten with it on every GUI
             // pass and read on a 0–1000 scale.
             currentHealth = MAX_HEALTH;
-            pos = ((((currentHealth / 1000) * btnHealthWidth) / 1.19f));
+            pos = ((((currentHealth / INITIAL_HEALTH) * btnHealthWidth) / 1.19f));
         }
         GUI.DrawTexture(new Rect((SH * 0.059f), btnHealthY + btnHealthY * 0.3f, pos, btnHealthHeight - btnHealthHeight * 1.6f), clockFG);
         GUI.DrawTexture(new Rect(btnHealthX, btnHealthY, btnHealthWidth, btnHealthHeight), clockBG);
@@ -544,7 +544,7 @@ public class GameManager : MonoBehaviour
             else if (targetTag == "Roof")
             {
                 // The impact effect removes itself after 1 second.
-                GameObject terrain = (GameObject)Instantiate(prefebTerrain, hit.point, transform.rotation);
+                GameObject terrain = Instantiate(prefebTerrain, hit.point, transform.rotation);
                 Destroy(terrain, 1.0f);
                 GetComponent<AudioSource>().PlayOneShot(concreteSound, 1f);
             }
@@ -573,7 +573,7 @@ public class GameManager : MonoBehaviour
     }
     public virtual void hitEnemy1()
     {
-        fireEffect = (GameObject)Instantiate(prefebFireEffect, hit.point, transform.rotation);
+        fireEffect = Instantiate(prefebFireEffect, hit.point, transform.rotation);
         Destroy(fireEffect, 0.25f);
         {
             hit.collider.gameObject.GetComponent<Animation>()["StandingGetHit"].layer = 1;
@@ -609,7 +609,7 @@ public class GameManager : MonoBehaviour
         Debug.DrawRay(this.transform.position, hit.point, Color.green);
         print("set");
 
-        fireEffect = (GameObject)Instantiate(prefebFireEffect, hit.point, transform.rotation);
+        fireEffect = Instantiate(prefebFireEffect, hit.point, transform.rotation);
         Destroy(fireEffect, 0.25f);
         // This is the same single-count rule as hitEnemy1, using this enemy's death clip.
         if (!hit.collider.gameObject.GetComponent<Animation>().IsPlaying("Daying_on_back"))

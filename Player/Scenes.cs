@@ -17,7 +17,7 @@ public static class Scenes
                 // The buttons of Level1.1 to Level1.5.
                 levelSelector1 selector = Obj("LevelSelector").AddComponent<levelSelector1>();
                 selector.levelButtons = new Button[5];
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < selector.levelButtons.Length; i++)
                     selector.levelButtons[i] = Obj("Level1." + (i + 1) + " button").AddComponent<Button>();
                 Obj("LoadLevel").AddComponent<loadLevel>();
                 break;
