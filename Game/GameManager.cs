@@ -38,7 +38,7 @@ public class GameManager : MonoBehaviour
     int playerGunBurst = 30;
 
     int timeReload;
-    int DFireTime;
+    int dryFireTime;
     int countReload = 90;
     public int[] enemyPower;
     const int INITIAL_HEALTH = 1000;
@@ -505,10 +505,10 @@ public class GameManager : MonoBehaviour
 
         }
         // With an empty magazine, the empty-gun sound plays at most about once per second, because
-        // DFireTime is truncated the same way.
-        if (playerGunBurst <= 0 && !(Time.time <= DFireTime))
+        // dryFireTime is truncated the same way.
+        if (playerGunBurst <= 0 && !(Time.time <= dryFireTime))
         {
-            DFireTime = (int)(Time.time + 1);
+            dryFireTime = (int)(Time.time + 1);
             if (PlayerPrefs.GetString("SoundOn") == "True")
                 AudioSource.PlayClipAtPoint(this.playerBurstSound, transform.position);
         }
