@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of the list, through the Player's scenes and commands.
-public class JobTests : PlayerTest
+// One test for each thing the game does, played through the Player's scenes and commands.
+public class PlayTests : PlayerTest
 {
     [Fact]
     public void MenuSettingsAreStoredAndTheMusicFollowsThem()

@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// The rules and branches that the jobs rest on.
+// The rules and branches that the play rests on.
 public class RuleTests : PlayerTest
 {
     [Fact]
